@@ -309,6 +309,49 @@ namespace MelviRix.Data.Core
 	}
 
 	//************************************************************************
+	// ColorValue
+	//************************************************************************
+	public struct ColorValue
+	{
+		public byte a;
+		public byte r;
+		public byte g;
+		public byte b;
+
+		//--------------------------------------------------------------------
+		public static bool operator ==(ColorValue x, ColorValue y)
+		{
+			return x.a == y.a && x.r == y.r && x.g == y.g && x.b == y.b;
+		}
+
+		public static bool operator !=(ColorValue x, ColorValue y)
+		{
+			return !(x == y);
+		}
+
+		public override bool Equals(object obj)
+		{
+			if (obj == null || !(obj is ColorValue))
+				return false;
+
+			ColorValue color = (ColorValue)obj;
+			return this == color;
+		}
+
+		public override int GetHashCode()
+		{
+			return base.GetHashCode();
+		}
+	}
+
+	//************************************************************************
+	// DataMark
+	//************************************************************************
+	public class DataMark
+	{
+	}
+
+	//************************************************************************
 	// DataStatus
 	//************************************************************************
 	public enum DataStatus : byte
@@ -425,6 +468,13 @@ namespace MelviRix.Data.Core
 	}
 
 
+	//************************************************************************
+	// DisplaySetting
+	//************************************************************************
+	public class DisplaySetting
+	{
+	}
+
 	public delegate void Formater(double value, 
 		DataStatus status, 
 		int deciPos,
@@ -530,6 +580,21 @@ namespace MelviRix.Data.Core
 		bool WriteInfo();
 		bool WriteMark();
 		bool WriteData();
+	}
+
+	//************************************************************************
+	// IDataProvider
+	//************************************************************************
+	public interface IDataProvider
+	{
+		//--------------------------------------------------------------------
+		int TagNum { get; }
+		List<TagInfo> Tags { get; }
+		double Interval { get; }
+
+		//--------------------------------------------------------------------
+		void GetAlarm(int tagNo, long no, out byte alarm);
+		void GetTime(long no, out DateTime time);
 	}
 
 	//************************************************************************
