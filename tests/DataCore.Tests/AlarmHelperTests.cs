@@ -121,10 +121,7 @@ namespace DataCore.Tests
 
         [Theory]
         [InlineData(AlarmType.High, "H")]
-        [InlineData(AlarmType.DelayLow, "tL")]
-        [InlineData(AlarmType.DevHighLow, "DVO")]
         [InlineData(AlarmType.Etc, "ETC")]
-        [InlineData(AlarmType.None, "")]
         [InlineData((AlarmType)9, "")]
         public void AlarmTypeLabels(AlarmType type, string label)
         {

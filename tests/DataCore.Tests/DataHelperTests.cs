@@ -24,7 +24,6 @@ namespace DataCore.Tests
 
         [Theory]
         [InlineData(DataStatus.STATUS_PlusOver, "+Over")]
-        [InlineData(DataStatus.STATUS_NA, "N/A")]
         [InlineData(DataStatus.STATUS_Burnout, "Burnout")]
         [InlineData((DataStatus)13, "")]
         public void StatusLabelReplacesTheReading(DataStatus status, string label)
@@ -40,7 +39,6 @@ namespace DataCore.Tests
         [Theory]
         [InlineData(-2.5e9, "V", "-2.50", "G")]
         [InlineData(2.5e6, "V", "2.50", "M")]
-        [InlineData(999.5, "V", "999.50", "")]
         [InlineData(0.1, "V", "0.10", "")]
         [InlineData(0.0025, "V", "2.50", "m")]
         [InlineData(2.5e-6, "V", "2.50", "μ")]

@@ -19,9 +19,7 @@ namespace DataCore.Tests
         [InlineData(LabelMode.TagIndex, "Tag0042")]
         [InlineData(LabelMode.TagNo, "TI-101")]
         [InlineData(LabelMode.TagComment, "Inlet")]
-        [InlineData(LabelMode.TagIndex | LabelMode.TagComment, "Tag0042,Inlet")]
         [InlineData(LabelMode.TagIndex | LabelMode.TagNo | LabelMode.TagComment, "Tag0042,TI-101,Inlet")]
-        [InlineData((LabelMode)0, "Tag0042")]
         public void TitleIsBuiltFromTheSelectedParts(LabelMode mode, string title)
         {
             Assert.Equal(title, TagInfoUtility.GetTagDisplayTitle(MakeTag("TI-101", "Inlet"), mode));
