@@ -93,7 +93,7 @@ namespace MelviRix.Data.Core
 				}
 				else
 				{
-					label = tag.tagNo;
+					label = tag.tagNo ?? "";
 				}
 			}
 
@@ -107,9 +107,8 @@ namespace MelviRix.Data.Core
 				}
 				else
 				{
-					// A null tagComment leaves label null here, and the Length check below then
-					// throws; callers should keep tagNo and tagComment non-null.
-					label = tag.tagComment;
+					// A null tagComment counts as empty, so the title falls back to the index string.
+					label = tag.tagComment ?? "";
 				}
 			}
 

@@ -117,8 +117,7 @@ namespace MelviRix.Data.Core
         }
 
         /// <summary>
-        /// Splits a reading into a scaled number and an SI prefix. The unit itself is not appended,
-        /// except that units that take no prefix are returned in line02.
+        /// Splits a reading into a scaled number and an SI prefix. The unit itself is not appended.
         /// </summary>
         private static void ConvertDoubleToString(double value, DataStatus status, int deciPos, string unit, out string line01, out string line02)
         {
@@ -134,11 +133,11 @@ namespace MelviRix.Data.Core
                 if (!Double.IsNaN(value))
                 {
                     // Empty, percent and second units are never scaled, so 0.05 s stays "0.05"
-                    // rather than becoming "50 m".
+                    // with no prefix rather than becoming "50 m".
                     if (string.IsNullOrEmpty(unit) || unit == "%" || unit == "s")
                     {
                         line01 = string.Format("{0}", value.ToString(line01Format));
-                        line02 = unit;
+                        line02 = "";
                         return;
                     }
                     // G-Scale

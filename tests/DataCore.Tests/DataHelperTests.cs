@@ -13,6 +13,7 @@ namespace DataCore.Tests
             Assert.Equal("1.5", DataHelper.ConvertValueToString(1500, DataStatus.STATUS_None, 1, "W", 0));
             Assert.Equal("1.5k", DataHelper.ConvertValueToString(1500, DataStatus.STATUS_None, 1, "W", 1));
             Assert.Equal("1.5kW", DataHelper.ConvertValueToString(1500, DataStatus.STATUS_None, 1, "W", 2));
+            Assert.Equal("5.00%", DataHelper.ConvertValueToString(5, DataStatus.STATUS_None, 2, "%", 2));
         }
 
         [Fact]
@@ -44,7 +45,7 @@ namespace DataCore.Tests
         [InlineData(2.5e-6, "V", "2.50", "μ")]
         [InlineData(2.5e-9, "V", "2.50", "n")]
         [InlineData(1e-12, "V", "0.00", "")]
-        [InlineData(0.05, "s", "0.05", "s")]
+        [InlineData(0.05, "s", "0.05", "")]
         [InlineData(double.NaN, "V", "***", "")]
         public void ValuesGetAnSiPrefix(double value, string unit, string expected, string prefix)
         {

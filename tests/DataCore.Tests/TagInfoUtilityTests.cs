@@ -29,6 +29,7 @@ namespace DataCore.Tests
         public void EmptyPartsFallBackToTheIndexString()
         {
             Assert.Equal("Tag0042", TagInfoUtility.GetTagDisplayTitle(MakeTag("", ""), LabelMode.TagNo | LabelMode.TagComment));
+            Assert.Equal("Tag0042", TagInfoUtility.GetTagDisplayTitle(MakeTag(null, null), LabelMode.TagNo | LabelMode.TagComment));
             Assert.Equal("Tag0001", TagInfoUtility.MakeTagIndexString(0));
         }
 
