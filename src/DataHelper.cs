@@ -119,14 +119,14 @@ namespace MelviRix.Data.Core
         /// <summary>
         /// Splits a reading into a scaled number and an SI prefix. The unit itself is not appended.
         /// </summary>
-        private static void ConvertDoubleToString(double value, DataStatus status, int deciPos, string unit, out string line01, out string line02)
+        private static void ConvertDoubleToString(double value, DataStatus status, int deciPos, string unit, out string newValue, out string preUnit)
         {
-            line01 = "";
-            line02 = "";
+            newValue = "";
+            preUnit = "";
 
             if ((Byte)status == 0)
             {
-                string line01Format = string.Format("F{0}", deciPos);
+                string valueFormat = string.Format("F{0}", deciPos);
 
                 double absValue = Math.Abs(value);
                 // NaN Value
@@ -136,66 +136,66 @@ namespace MelviRix.Data.Core
                     // with no prefix rather than becoming "50 m".
                     if (string.IsNullOrEmpty(unit) || unit == "%" || unit == "s")
                     {
-                        line01 = string.Format("{0}", value.ToString(line01Format));
-                        line02 = "";
+                        newValue = string.Format("{0}", value.ToString(valueFormat));
+                        preUnit = "";
                         return;
                     }
                     // G-Scale
                     if (absValue >= 1.0E9)
                     {
-                        line01 = string.Format("{0}", (value / 1.0E9).ToString(line01Format));
-                        line02 = "G";
+                        newValue = string.Format("{0}", (value / 1.0E9).ToString(valueFormat));
+                        preUnit = "G";
                     }
                     // M-Scale
                     else if (absValue >= 1.0E6)
                     {
-                        line01 = string.Format("{0}", (value / 1.0E6).ToString(line01Format));
-                        line02 = "M";
+                        newValue = string.Format("{0}", (value / 1.0E6).ToString(valueFormat));
+                        preUnit = "M";
                     }
                     // K-Scale
                     else if (absValue >= 1000)
                     {
-                        line01 = string.Format("{0}", (value / 1000).ToString(line01Format));
-                        line02 = "k";
+                        newValue = string.Format("{0}", (value / 1000).ToString(valueFormat));
+                        preUnit = "k";
                     }
                     // Origin
                     else if (absValue >= 0.1)
                     {
-                        line01 = string.Format("{0}", (value).ToString(line01Format));
-                        line02 = "";
+                        newValue = string.Format("{0}", (value).ToString(valueFormat));
+                        preUnit = "";
                     }
                     // m-Scale
                     else if (absValue >= 0.0001)
                     {
-                        line01 = string.Format("{0}", (value * 1000).ToString(line01Format));
-                        line02 = "m";
+                        newValue = string.Format("{0}", (value * 1000).ToString(valueFormat));
+                        preUnit = "m";
                     }
                     // u-Scale
                     else if (absValue >= 0.0000001)
                     {
-                        line01 = string.Format("{0}", (value * 1000000).ToString(line01Format));
-                        line02 = "μ";
+                        newValue = string.Format("{0}", (value * 1000000).ToString(valueFormat));
+                        preUnit = "μ";
                     }
                     // n-Scale
                     else if (absValue >= 0.0000000001)
                     {
-                        line01 = string.Format("{0}", (value * 1000000000).ToString(line01Format));
-                        line02 = "n";
+                        newValue = string.Format("{0}", (value * 1000000000).ToString(valueFormat));
+                        preUnit = "n";
                     }
                     else
                     {
-                        line01 = string.Format("{0}", (value).ToString(line01Format));
+                        newValue = string.Format("{0}", (value).ToString(valueFormat));
                     }
                 }
                 // NaN is shown as "***"
                 else
                 {
-                    line01 = string.Format("{0}", "***");
+                    newValue = string.Format("{0}", "***");
                 }
             }
             else
             {
-                line01 = DataStatusHelper.GetStatusLabel(status);
+                newValue = DataStatusHelper.GetStatusLabel(status);
             }
         }
     }
