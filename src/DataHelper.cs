@@ -26,9 +26,9 @@ namespace MelviRix.Data.Core
         {
             double retValue = 0.0;
 
-            // A status whose low byte is zero counts as a valid reading; any other status replaces
+            // STATUS_None counts as a valid reading; any other status replaces
             // the value.
-            if ((Byte)status == 0)
+            if (status == DataStatus.STATUS_None)
                 retValue = value;
             else
             {
@@ -51,7 +51,7 @@ namespace MelviRix.Data.Core
         public static string FormatData(double value, DataStatus status, int deciPos, string unit, bool exponent = false)
         {
             string retValue;
-            if ((Byte)status == 0)
+            if (status == DataStatus.STATUS_None)
             {
                 // A negative count would build an invalid format string such as "F-1", so it is
                 // clamped to zero.
@@ -124,7 +124,7 @@ namespace MelviRix.Data.Core
             newValue = "";
             preUnit = "";
 
-            if ((Byte)status == 0)
+            if (status == DataStatus.STATUS_None)
             {
                 string valueFormat = string.Format("F{0}", deciPos);
 
@@ -136,61 +136,61 @@ namespace MelviRix.Data.Core
                     // with no prefix rather than becoming "50 m".
                     if (string.IsNullOrEmpty(unit) || unit == "%" || unit == "s")
                     {
-                        newValue = string.Format("{0}", value.ToString(valueFormat));
+                        newValue = value.ToString(valueFormat);
                         preUnit = "";
                         return;
                     }
                     // G-Scale
                     if (absValue >= 1.0E9)
                     {
-                        newValue = string.Format("{0}", (value / 1.0E9).ToString(valueFormat));
+                        newValue = (value / 1.0E9).ToString(valueFormat);
                         preUnit = "G";
                     }
                     // M-Scale
                     else if (absValue >= 1.0E6)
                     {
-                        newValue = string.Format("{0}", (value / 1.0E6).ToString(valueFormat));
+                        newValue = (value / 1.0E6).ToString(valueFormat);
                         preUnit = "M";
                     }
                     // K-Scale
                     else if (absValue >= 1000)
                     {
-                        newValue = string.Format("{0}", (value / 1000).ToString(valueFormat));
+                        newValue = (value / 1000).ToString(valueFormat);
                         preUnit = "k";
                     }
                     // Origin
                     else if (absValue >= 0.1)
                     {
-                        newValue = string.Format("{0}", (value).ToString(valueFormat));
+                        newValue = value.ToString(valueFormat);
                         preUnit = "";
                     }
                     // m-Scale
                     else if (absValue >= 0.0001)
                     {
-                        newValue = string.Format("{0}", (value * 1000).ToString(valueFormat));
+                        newValue = (value * 1000).ToString(valueFormat);
                         preUnit = "m";
                     }
                     // u-Scale
                     else if (absValue >= 0.0000001)
                     {
-                        newValue = string.Format("{0}", (value * 1000000).ToString(valueFormat));
+                        newValue = (value * 1000000).ToString(valueFormat);
                         preUnit = "μ";
                     }
                     // n-Scale
                     else if (absValue >= 0.0000000001)
                     {
-                        newValue = string.Format("{0}", (value * 1000000000).ToString(valueFormat));
+                        newValue = (value * 1000000000).ToString(valueFormat);
                         preUnit = "n";
                     }
                     else
                     {
-                        newValue = string.Format("{0}", (value).ToString(valueFormat));
+                        newValue = value.ToString(valueFormat);
                     }
                 }
                 // NaN is shown as "***"
                 else
                 {
-                    newValue = string.Format("{0}", "***");
+                    newValue = "***";
                 }
             }
             else
