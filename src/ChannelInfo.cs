@@ -41,9 +41,9 @@ namespace MelviRix.Data.Core                                     //채널 정보
         [DataMember]
         public Double rangeMax;                                     //range 최대값
         [DataMember]
-        public Int16[] alarmTypes    = new Int16[4];                //alarm 구분 변수  
+        public Int16[] alarmTypes    = new Int16[AlarmHelper.NUM_Alarm];              //alarm 구분 변수  
         [DataMember]
-        public Double[] alarmValues  = new Double[4];               //alarm 설정되어 있는 값 
+        public Double[] alarmValues  = new Double[AlarmHelper.NUM_Alarm];             //alarm 설정되어 있는 값 
 
         #endregion // Member..
 
@@ -64,7 +64,7 @@ namespace MelviRix.Data.Core                                     //채널 정보
             rangeMin = 0.0;
             rangeMax = 0.0;
 
-            for (Int32 n = 0; n < 4; n++)
+            for (Int32 n = 0; n < AlarmHelper.NUM_Alarm; n++)
             {
                 alarmTypes[n] = 0;                                  //초기 값 0
                 alarmValues[n] = 0.0;                               //초기 값 0
@@ -93,7 +93,7 @@ namespace MelviRix.Data.Core                                     //채널 정보
             clone.rangeMin     = rangeMin;
             clone.rangeMax     = rangeMax;
 
-            for (Int32 n = 0; n < 4; n++)
+            for (Int32 n = 0; n < AlarmHelper.NUM_Alarm; n++)
             {
                 clone.alarmTypes[n] = alarmTypes[n];
                 clone.alarmValues[n] = alarmValues[n];
