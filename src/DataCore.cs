@@ -10,7 +10,7 @@ namespace MelviRix.Data.Core
 	// TagInfo
 	//************************************************************************
 	[DataContract]
-	public class TagInfo : System.ICloneable
+	public class TagInfo : ICloneable
 	{
 		//--------------------------------------------------------------------
 		public object Clone()
@@ -78,12 +78,12 @@ namespace MelviRix.Data.Core
 			// LabelMode values are single bits (1, 2, 4), so a combined mode such as
 			// TagIndex|TagComment (5) selects several parts joined by commas in the fixed order
 			// index, number, comment.
-			if (((int)labelMode & (int)LabelMode.TagIndex) > 0)
+			if ((labelMode & LabelMode.TagIndex) > 0)
 			{
 				label = strIndex;
 			}
 
-			if (((int)labelMode & (int)LabelMode.TagNo) > 0)
+			if ((labelMode & LabelMode.TagNo) > 0)
 			{
 				// A comma is only inserted when something precedes, so TagNo alone yields just the
 				// tag number with no leading separator.
@@ -97,7 +97,7 @@ namespace MelviRix.Data.Core
 				}
 			}
 
-			if (((int)labelMode & (int)LabelMode.TagComment) > 0)
+			if ((labelMode & LabelMode.TagComment) > 0)
 			{
 				if (label.Length > 0)
 				{
