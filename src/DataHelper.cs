@@ -26,8 +26,7 @@ namespace MelviRix.Data.Core
         {
             double retValue = 0.0;
 
-            // STATUS_None counts as a valid reading; any other status replaces
-            // the value.
+            // STATUS_None counts as a valid reading; any other status replaces the value.
             if (status == DataStatus.STATUS_None)
                 retValue = value;
             else
